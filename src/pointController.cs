@@ -7,6 +7,7 @@ public class pointController : MonoBehaviour
     public TextMeshProUGUI text;
     public int score;
     public playerController plContr;
+    int bonusScore;     //the score the speed bonus was last checked at
 
     void Start()
     {
@@ -15,6 +16,10 @@ public class pointController : MonoBehaviour
 
     void Update()
     {
+        if(score == bonusScore)     //a milestone stays for many frames, its bonus counts once
+            return;
+        bonusScore = score;
+
         if(score == 10 || score == 25)
             plContr.speed += 0.003f;
             

@@ -54,7 +54,7 @@ public class GameTests
     public void SpeedGrowsWithTheScore()
     {
         s.score.score = 10;
-        Scene.Run(1);
+        Scene.Run(2);
         Assert.Equal(0.303f, s.ball.speed, 4);
         s.score.score = 50;
         Scene.Run(1);
