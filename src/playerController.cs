@@ -28,7 +28,7 @@ public class playerController : MonoBehaviour
         rewardBasedVideo.OnAdRewarded += this.onRewarded;
 
         //saving for constance rotation the first image i create in the game
-        mainCopy = Instantiate(mainPole, mainPole.transform.position, mainPole.transform.rotation) as GameObject;
+        mainCopy = Instantiate(mainPole, mainPole.transform.position, mainPole.transform.rotation);
         mainCopy.SetActive(true);
     }
 
@@ -128,7 +128,7 @@ public class playerController : MonoBehaviour
 
         //remove the copy of the first pole and process another
         Destroy(mainCopy);
-        mainCopy = Instantiate(mainPole, mainPole.transform.position, mainPole.transform.rotation) as GameObject;
+        mainCopy = Instantiate(mainPole, mainPole.transform.position, mainPole.transform.rotation);
         mainCopy.SetActive(true);
         mainCopy.GetComponent<poleController>().enabled = true;
 
